@@ -1,0 +1,9 @@
+namespace QUADARIO.Payroll.eSocial.Import.Util
+{
+    public enum LogType
+    {
+        Informational,
+        Alert,
+        Critical
+    }
+}

@@ -1,0 +1,8 @@
+namespace QUADARIO.Payroll.eSocial.Import.Xml.Entities
+{
+    public class AltContratual
+    {
+        public string DtAlteracao { get; set; }
+        public Vinculo Vinculo { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace QUADARIO.Payroll.eSocial.Import.Xml.Entities
+{
+    public class InfoCeletista
+    {
+        public string DtAdm { get; set; }
+    }
+}

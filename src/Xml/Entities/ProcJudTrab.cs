@@ -1,0 +1,6 @@
+namespace QUADARIO.Payroll.eSocial.Import.Xml.Entities
+{
+    public class ProcJudTrab
+    {
+    }
+}
