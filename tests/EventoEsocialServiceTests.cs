@@ -97,6 +97,21 @@ namespace QUADARIO.Payroll.eSocial.Import.Tests
         }
 
         [Fact]
+        public void GroupsThatOccurOnceCountAsOne()
+        {
+            var termino = Read("evtTSVTermino", "<infoTSVTermino><dtTerm>2024-01-02</dtTerm><verbasResc>"
+                + "<dmDev><ideDmDev>1</ideDmDev><infoRRA><ideAdv><nrInsc>1</nrInsc></ideAdv></infoRRA><ideEstabLot><detVerbas/></ideEstabLot></dmDev>"
+                + "<procJudTrab/><infoMV><remunOutrEmpr/></infoMV></verbasResc></infoTSVTermino>");
+
+            Assert.Equal(1, termino.GetSizeTsvTermino(FieldsEmployee.DEMONSTRATIVO_VALORES_DEVIDO));
+            Assert.Equal(1, termino.GetSizeTsvTermino(FieldsEmployee.DEMONSTRATIVO_INFORRA_ADVOGADOS, new[] { 0 }));
+            Assert.Equal(1, termino.GetSizeTsvTermino(FieldsEmployee.DEMONSTRATIVO_ESTAB_LOTE, new[] { 0 }));
+            Assert.Equal(1, termino.GetSizeTsvTermino(FieldsEmployee.DEMONSTRATIVO_DETALHE_VERBAS, new[] { 0, 0 }));
+            Assert.Equal(1, termino.GetSizeTsvTermino(FieldsEmployee.PROCESSOS_JURIDICOS));
+            Assert.Equal(1, termino.GetSizeTsvTermino(FieldsEmployee.REMUNERACAO_OUTRA_EMPRESA));
+        }
+
+        [Fact]
         public void SerializingTheServiceGivesOnlyEventoEsocial()
         {
             var service = Read("evtTSVTermino", "<infoTSVTermino><dtTerm>2024-01-02</dtTerm></infoTSVTermino>");

@@ -1,9 +1,12 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
+using QUADARIO.Payroll.eSocial.Import.Util;
 
 namespace QUADARIO.Payroll.eSocial.Import.Xml.Entities
 {
     public class Trabalhador
     {
+        [JsonConverter(typeof(SingleOrListConverter))]
         public List<Dependente> Dependente { get; set; }
     }
 }
