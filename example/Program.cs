@@ -55,7 +55,9 @@ namespace QUADARIO.Payroll.eSocial.Import.Example
                     Console.WriteLine($"{field}: {getSize(field, null)}");
             }
 
-            for (int i = 0; termino && i < getSize(FieldsEmployee.DEMONSTRATIVO_VALORES_DEVIDO, null); i++)
+            var dmDev = termino ? getSize(FieldsEmployee.DEMONSTRATIVO_VALORES_DEVIDO, null) : 0;
+
+            for (int i = 0; i < dmDev; i++)
             {
                 Console.WriteLine($"dmDev {i} {indexed[0]}: {getSize(indexed[0], new[] { i })}");
                 var estabLot = getSize(indexed[1], new[] { i });
