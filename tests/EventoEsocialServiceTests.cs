@@ -17,9 +17,9 @@ namespace QUADARIO.Payroll.eSocial.Import.Tests
     {
         #region HELPERS
 
-        static EventoEsocialService Read(string evento, string body, string versao = "v_S_01_02_00")
+        static EventoEsocialService Read(string evento, string body, string versao = "v_S_01_02_00", string bom = "")
         {
-            var xml = $"<eSocial xmlns=\"http://www.esocial.gov.br/schema/evt/{evento}/{versao}\"><{evento} Id=\"ID1\">{body}</{evento}></eSocial>";
+            var xml = $"{bom}<eSocial xmlns=\"http://www.esocial.gov.br/schema/evt/{evento}/{versao}\"><{evento} Id=\"ID1\">{body}</{evento}></eSocial>";
             var service = new EventoEsocialService(Convert.ToBase64String(Encoding.UTF8.GetBytes(xml)));
             service.RunProcess();
             return service;
@@ -48,6 +48,15 @@ namespace QUADARIO.Payroll.eSocial.Import.Tests
         }
 
         [Fact]
+        public void AByteOrderMarkBeforeTheXmlIsRead()
+        {
+            var service = Read("evtTSVInicio", "<infoTSVInicio><dtInicio>2024-01-02</dtInicio></infoTSVInicio>", bom: "\uFEFF");
+
+            Assert.Equal(TypeEvent.evtTSVInicio, service.GetEvento());
+            Assert.Equal(new DateTime(2024, 1, 2), service.GetDateEvento());
+        }
+
+        [Fact]
         public void UnknownEventIsIgnoredAndBadInputIsAnErrorDecode()
         {
             var deslig = Read("evtDeslig", "<infoDeslig><dtDeslig>2024-01-02</dtDeslig></infoDeslig>");
@@ -70,7 +79,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Tests
             var cadastral = Read("evtAltCadastral", "<alteracao><dtAlteracao>2024-01-02</dtAlteracao><dadosTrabalhador><dependente/><dependente/></dadosTrabalhador></alteracao>");
             Assert.Equal(2, cadastral.GetSizeEvtCadastral(FieldsEmployee.TRABALHADOR_DEPENDENTES));
 
-            var contratual = Read("evtAltContratual", "<altContratual><dtAlteracao>2024-01-02</dtAlteracao><vinculo><infoContrato><observacoes/><observacoes/><treiCap/><treiCap/></infoContrato></vinculo></altContratual>");
+            var contratual = Read("evtAltContratual", "<altContratual><dtAlteracao>2024-01-02</dtAlteracao><vinculo><tpRegPrev>1</tpRegPrev></vinculo><infoContrato><observacoes/><observacoes/><treiCap/><treiCap/></infoContrato></altContratual>");
             Assert.Equal(2, contratual.GetSizeEvtContratual(FieldsEmployee.OBSERVACOES));
             Assert.Equal(2, contratual.GetSizeEvtContratual(FieldsEmployee.TREINAMENTOS_CAPACITACOES));
 

@@ -10,7 +10,8 @@ namespace QUADARIO.Payroll.eSocial.Import.Util
             {
                 var base64EncodedBytes = Convert.FromBase64String(base64EncodedData);
 
-                return System.Text.Encoding.UTF8.GetString(base64EncodedBytes);
+                // GetString keeps a UTF-8 byte order mark as a character, and LoadXml rejects it.
+                return System.Text.Encoding.UTF8.GetString(base64EncodedBytes).TrimStart('\uFEFF');
             }
             catch (Exception ex)
             {

@@ -86,14 +86,14 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                     switch (GetVersionEvent())
                     {
                         default:
-                            return altContr?.AltContratual?.Vinculo?.InfoContrato?.Observacoes?.Count ?? size;
+                            return altContr?.AltContratual?.InfoContrato?.Observacoes?.Count ?? size;
                     }
                     break;
                 case FieldsEmployee.TREINAMENTOS_CAPACITACOES:
                     switch (GetVersionEvent())
                     {
                         default:
-                            return altContr?.AltContratual?.Vinculo?.InfoContrato?.TreiCap?.Count ?? size;
+                            return altContr?.AltContratual?.InfoContrato?.TreiCap?.Count ?? size;
                     }
                     break;
                 default:
@@ -311,10 +311,12 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
             catch (XmlException ex)
             {
                 LogService.SetLineLog(ex, LogType.Alert, $"Erro Load Xml");
+                throw;
             }
             catch (Exception ex)
             {
                 LogService.SetLineLog(ex, LogType.Critical, $"Erro convertendo Class");
+                throw;
             }
         }
 

@@ -3,6 +3,6 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml.Entities
     public class AltContratual
     {
         public string DtAlteracao { get; set; }
-        public Vinculo Vinculo { get; set; }
+        public InfoContrato InfoContrato { get; set; }
     }
 }
