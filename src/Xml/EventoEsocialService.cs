@@ -146,7 +146,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
         internal int GetSizeTsvTermino(FieldsEmployee evtTSVTermino, int[] indexador = null)
         {
             int size = 0;
-            EvtTSVTermino s = GetEsocial().EvtTSVTermino;
+            EvtTSVTermino tsvTermino = GetEsocial().EvtTSVTermino;
 
             switch (evtTSVTermino)
             {
@@ -154,7 +154,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                     switch (GetVersionEvent())
                     {
                         default:
-                            return s?.InfoTSVTermino?.VerbasResc?.DmDev?.Count ?? size;
+                            return tsvTermino?.InfoTSVTermino?.VerbasResc?.DmDev?.Count ?? size;
                     }
                     break;
 
@@ -165,7 +165,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                         // only VerbasResc, so a null DmDev list, a null indexador or an index past
                         // the end throws rather than returning size.
                         default:
-                            return s?.InfoTSVTermino?.VerbasResc?.DmDev[indexador[0]]?.InfoRRA?.IdeAdv?.Count ?? size;
+                            return tsvTermino?.InfoTSVTermino?.VerbasResc?.DmDev[indexador[0]]?.InfoRRA?.IdeAdv?.Count ?? size;
                     }
                     break;
                 case FieldsEmployee.DEMONSTRATIVO_ESTAB_LOTE:
@@ -174,7 +174,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                         // IdeEstabLot.Count has no ?. so a DmDev entry without IdeEstabLot throws
                         // instead of falling back to size.
                         default:
-                            return s?.InfoTSVTermino?.VerbasResc?.DmDev[indexador[0]]?.IdeEstabLot.Count ?? size;
+                            return tsvTermino?.InfoTSVTermino?.VerbasResc?.DmDev[indexador[0]]?.IdeEstabLot.Count ?? size;
                     }
                     break;
                 case FieldsEmployee.DEMONSTRATIVO_DETALHE_VERBAS:
@@ -184,7 +184,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                         // the IdeEstabLot entry inside it; an entry of IdeEstabLot that is null
                         // throws on DetVerbas.
                         default:
-                            return s?.InfoTSVTermino?.VerbasResc?.DmDev[indexador[0]]?.IdeEstabLot[indexador[1]].DetVerbas?.Count ?? size;
+                            return tsvTermino?.InfoTSVTermino?.VerbasResc?.DmDev[indexador[0]]?.IdeEstabLot[indexador[1]].DetVerbas?.Count ?? size;
 
                     }
                     break;
@@ -192,14 +192,14 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                     switch (GetVersionEvent())
                     {
                         default:
-                            return s?.InfoTSVTermino?.VerbasResc?.ProcJudTrab?.Count ?? size;
+                            return tsvTermino?.InfoTSVTermino?.VerbasResc?.ProcJudTrab?.Count ?? size;
                     }
                     break;
                 case FieldsEmployee.REMUNERACAO_OUTRA_EMPRESA:
                     switch (GetVersionEvent())
                     {
                         default:
-                            return s?.InfoTSVTermino?.VerbasResc?.InfoMV?.RemunOutrEmpr?.Count ?? size;
+                            return tsvTermino?.InfoTSVTermino?.VerbasResc?.InfoMV?.RemunOutrEmpr?.Count ?? size;
 
                     }
                     break;
@@ -295,8 +295,8 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                     // entity classes follow Newtonsoft's XML-to-JSON naming, including attribute
                     // keys such as the namespace.
                     Document.LoadXml(XmlStreamDecode.Trim());
-                    var json_ = JsonConvert.SerializeXmlNode(Document);
-                    ESocialRoot esocialRoot = JsonConvert.DeserializeObject<ESocialRoot>(json_);
+                    var json = JsonConvert.SerializeXmlNode(Document);
+                    ESocialRoot esocialRoot = JsonConvert.DeserializeObject<ESocialRoot>(json);
                     EventoEsocial.EsocialRoot = esocialRoot;
                 }
                 else
