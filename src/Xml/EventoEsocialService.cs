@@ -310,12 +310,12 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
             }
             catch (XmlException ex)
             {
-                LogService.SetLineLog(ex, LogType.Alert, $"Erro Load Xml");
+                LogService.SetLineLog(ex, LogType.Alert, "Erro Load Xml");
                 throw;
             }
             catch (Exception ex)
             {
-                LogService.SetLineLog(ex, LogType.Critical, $"Erro convertendo Class");
+                LogService.SetLineLog(ex, LogType.Critical, "Erro convertendo Class");
                 throw;
             }
         }
@@ -326,7 +326,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
             {
                 // The version is the last '/' segment of the root namespace, for example
                 // ".../evtAdmissao/v_S_01_02_00" yields "v_S_01_02_00", parsed ignoring case.
-                var arrXmlns = GetEsocial().Xmlns.Split('/').ToArray();
+                var arrXmlns = GetEsocial().Xmlns.Split('/');
                 var versao = arrXmlns.Last();
                 // If parsing fails, versaoEsocial is the enum default value, not UNQUALIFIED;
                 // UNQUALIFIED is set only when an exception occurs.
@@ -341,12 +341,12 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
         }
         private void SetEvt()
         {
-            var arrXmlns = GetEsocial().Xmlns.Split('/').ToArray();
+            var arrXmlns = GetEsocial().Xmlns.Split('/');
             // Picks the last namespace segment containing "evt" (case-insensitive), such as
             // "evtAdmissao"; Last throws when no segment matches, and this method has no catch.
             var evento = arrXmlns.Where(x => x.ToLower().Contains("evt")).Last();
             // Parsed case-sensitively; on failure typeEvent is the enum default value.
-            Enum.TryParse(evento.ToString(), out TypeEvent typeEvent);
+            Enum.TryParse(evento, out TypeEvent typeEvent);
             EventoEsocial.Evento = typeEvent;
         }
 
