@@ -100,9 +100,7 @@ namespace QUADARIO.Payroll.eSocial.Import.Xml
                     break;
             }
 
-            // Returns the literal 0, which equals size because size is never changed before this
-            // point.
-            return 0;
+            return size;
         }
 
         internal int GetSizeTsvInicio(FieldsEmployee evtTsvInicio, int[] indexador = null)
